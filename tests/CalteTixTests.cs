@@ -67,7 +67,6 @@ namespace Quanoren
 			finally
 			{
 				Environment.SetEnvironmentVariable ("MONO_EVENTLOG_TYPE", null);
-				Directory.Delete (szDir, true);
 			}//finally
 		}//*** WriteToApplicationEventLogWritesFunctionAndException
 
