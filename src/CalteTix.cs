@@ -200,10 +200,15 @@ namespace Quanoren
 				string szXMLEnd   = string.Format ("</{0}>", szXML);
 
 				// Uses the first opening tag and the first closing tag. Example: "<a>x</a>" with
-				// "a" gives nStart 3, nEnd 4 and returns "x". A missing closing tag makes the
-				// length negative, so Substring throws, and the exception is logged and rethrown.
-				int nStart = szString.IndexOf (szXMLStart) + szXMLStart.Length;
+				// "a" gives nStart 3, nEnd 4 and returns "x". A missing opening tag throws, and a
+				// missing closing tag makes the length negative, so Substring throws; either
+				// exception is logged and rethrown.
+				int nStart = szString.IndexOf (szXMLStart);
 				int nEnd   = szString.IndexOf (szXMLEnd);
+
+				if (nStart == -1)
+					throw new ArgumentException (string.Format ("No opening tag {0} found", szXMLStart), "szString");
+				nStart += szXMLStart.Length;
 
 				return szString.Substring (nStart, (nEnd - nStart));
 

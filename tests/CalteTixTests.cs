@@ -36,6 +36,7 @@ namespace Quanoren
 			Assert.Equal ("", CalteTix.GetDataBetweenTags (null, "tag"));
 			Assert.Equal ("", CalteTix.GetDataBetweenTags ("", "tag"));
 			Assert.ThrowsAny<Exception> (() => CalteTix.GetDataBetweenTags ("<tag>data", "tag"));
+			Assert.ThrowsAny<Exception> (() => CalteTix.GetDataBetweenTags ("some data</tag>", "tag"));
 		}//*** XMLWrapAndExtract
 
 		[Fact]
