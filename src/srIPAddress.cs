@@ -6,7 +6,7 @@ using System.Net;
 namespace Quanoren
 {
 	/// <summary>
-	/// Summary description for RevIPAddress.
+	/// Summary description for srIPAddress.
 	/// </summary>
 	public class srIPAddress : System.Windows.Forms.UserControl
 	{
@@ -303,7 +303,7 @@ namespace Quanoren
 			this.Controls.Add(this.m_pPanel);
 			this.Name = "RevIPAddress";
 			this.Size = new System.Drawing.Size(208, 48);
-			this.Resize += new System.EventHandler(this.ResizeCOntrol);
+			this.Resize += new System.EventHandler(this.ResizeControl);
 			this.m_pPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
@@ -393,12 +393,12 @@ namespace Quanoren
 			
 
 
-		private void ResizeCOntrol(object sender, System.EventArgs e)
+		private void ResizeControl(object sender, System.EventArgs e)
 		{
 			// The panel always fills the whole control, which in turn raises PanelResize.
 			m_pPanel.Location = new System.Drawing.Point(0,0);
 			m_pPanel.Size = this.Size;			
-		}//*** ResizeCOntrol
+		}//*** ResizeControl
 
 
 
@@ -445,7 +445,7 @@ namespace Quanoren
 
 			SetColor();
 
-			// Changing this.Size raises Resize, which makes ResizeCOntrol resize the panel and
+			// Changing this.Size raises Resize, which makes ResizeControl resize the panel and
 			// raise this handler again.
 			if (m_txtDot1.Size.Height != m_pPanel.Size.Height + nDif)
 			{
@@ -459,7 +459,7 @@ namespace Quanoren
 		private void OctetChange(object sender, System.EventArgs e)
 		{		
 			string szText = ((TextBox) sender).Text;
-			int nOcect;
+			int nOctet;
 
 			if (CalteTix.StringIsEmtpy (szText))
 				return;
@@ -472,10 +472,10 @@ namespace Quanoren
 
             // Text that is not a number, or that falls outside 0 to 255, clears the box. The
             // cleared text raises TextChanged again and returns at the empty check.
-            nOcect = Convert.ToInt32 (szText);
+            nOctet = Convert.ToInt32 (szText);
 
 				//if the value is not withing range - zero it out
-            if (nOcect < 0 || nOcect > 255)
+            if (nOctet < 0 || nOctet > 255)
                ((TextBox) sender).Text = "";
          }//try
 
