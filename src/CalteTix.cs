@@ -220,7 +220,7 @@ namespace Quanoren
 				throw (e);
 			}//catch
 
-		}//*** GetDataBetweenXMLTags
+		}//*** GetDataBetweenTags
 
 
       ///<summary>
@@ -335,7 +335,7 @@ namespace Quanoren
          }//catch
 
 		
-		}//**** IncrementIPAddress
+		}//**** IncrementIP
 
 
 	}//** class CalteTix
